@@ -268,7 +268,7 @@ namespace Hypervault_Control
                     // Collecting branch. Changes to the boxes made while collecting don't reach
                     // the header. {2:0} and {3:0} print the clock and the center frequency with no
                     // decimals, and the ref level is taken as the raw box text.
-                    STOP_CAP1 = String.Format("CAPTURE:STOP {{\"portinfo\": {{\"port\": {0}}}, \"fileinfo\": {{\"filename\": \"{1}\"}}, \"headerinfo\": {{\"header\": \"{{COPYRIGHT:2020 Rohde&Schwarz IQW}}{{FWVERSION:2021}}{{DATE:2025-04-11;14:45:04}}{{TYPE:RAW16BE}}{{COMPONENTS:IQ}}{{CLOCK:{2:0}}}{{RESOLUTION:16}}{{FREQUENCY:{3:0}}}{{REFLEVEL:{4}}}{{STREAMCOUNT:{5}}}{{STREAMORDER:{6}}}\"}}\n",
+                    STOP_CAP1 = String.Format("CAPTURE:STOP {{\"portinfo\": {{\"port\": {0}}}, \"fileinfo\": {{\"filename\": \"{1}\"}}, \"headerinfo\": {{\"header\": \"{{COPYRIGHT:2020 Rohde&Schwarz IQW}}{{FWVERSION:2021}}{{DATE:2025-04-11;14:45:04}}{{TYPE:RAW16BE}}{{COMPONENTS:IQ}}{{CLOCK:{2:0}}}{{RESOLUTION:16}}{{FREQUENCY:{3:0}}}{{REFLEVEL:{4}}}{{STREAMCOUNT:{5}}}{{STREAMORDER:{6}}}\"}}}}\n",
                                     PORT1,
                                     this.Channel1_Filename.Text,
                                     CLOCK1,
@@ -330,7 +330,7 @@ namespace Hypervault_Control
                     START_CAP2 = String.Format("CAPTURE:START {{\"portinfo\": {{\"port\": {0}}}, \"fileinfo\": {{\"filename\": \"{1}\"}}}}\n",
                                         PORT2,
                                         this.Channel2_Filename.Text);
-                    STOP_CAP2 = String.Format("CAPTURE:STOP {{\"portinfo\": {{\"port\": {0}}}, \"fileinfo\": {{\"filename\": \"{1}\"}}, \"headerinfo\": {{\"header\": \"{{COPYRIGHT:2020 Rohde&Schwarz IQW}}{{FWVERSION:2021}}{{DATE:2025-04-11;14:45:04}}{{TYPE:RAW16BE}}{{COMPONENTS:IQ}}{{CLOCK:{2:0}}}{{RESOLUTION:16}}{{FREQUENCY:{3:0}}}{{REFLEVEL:{4}}}{{STREAMCOUNT:{5}}}{{STREAMORDER:{6}}}\"}}\n",
+                    STOP_CAP2 = String.Format("CAPTURE:STOP {{\"portinfo\": {{\"port\": {0}}}, \"fileinfo\": {{\"filename\": \"{1}\"}}, \"headerinfo\": {{\"header\": \"{{COPYRIGHT:2020 Rohde&Schwarz IQW}}{{FWVERSION:2021}}{{DATE:2025-04-11;14:45:04}}{{TYPE:RAW16BE}}{{COMPONENTS:IQ}}{{CLOCK:{2:0}}}{{RESOLUTION:16}}{{FREQUENCY:{3:0}}}{{REFLEVEL:{4}}}{{STREAMCOUNT:{5}}}{{STREAMORDER:{6}}}\"}}}}\n",
                                     this.PORT2,
                                     this.Channel2_Filename.Text,
                                     CLOCK2,
@@ -463,11 +463,13 @@ namespace Hypervault_Control
                 this.Update_Button.Text = "Updating";
                 this.Update_Button.Enabled = false;
 
-                // An early return leaves the Update button disabled with the text "Updating", and
-                // any settings already sent stay applied. The checks are made one by one, so a
-                // later bad box doesn't stop earlier values from being sent.
+                // An early return gives the Update button back, and any settings already sent stay
+                // applied. The checks are made one by one, so a later bad box doesn't stop earlier
+                // values from being sent.
                 if (!ValidateFloat(this.Channel1_CF.Text))
                 {
+                    this.Update_Button.Text = "Update FSWX";
+                    this.Update_Button.Enabled = true;
                     MessageBox.Show("Channel 1 Center Frequency is invalid", "Error!", MessageBoxButtons.OK);
                     return;
                 }
@@ -484,6 +486,8 @@ namespace Hypervault_Control
 
                 if (!ValidateFloat(this.Channel2_CF.Text))
                 {
+                    this.Update_Button.Text = "Update FSWX";
+                    this.Update_Button.Enabled = true;
                     MessageBox.Show("Channel 2 Center Frequency is invalid", "Error!", MessageBoxButtons.OK);
                     return;
                 }
@@ -500,6 +504,8 @@ namespace Hypervault_Control
 
                 if (!ValidateInt(this.Channel1_RefLevel.Text))
                 {
+                    this.Update_Button.Text = "Update FSWX";
+                    this.Update_Button.Enabled = true;
                     MessageBox.Show("Channel 1 Ref Level is invlalid", "Error!", MessageBoxButtons.OK);
                     return;
                 }
@@ -508,6 +514,8 @@ namespace Hypervault_Control
 
                 if (!ValidateInt(this.Channel2_RefLevel.Text))
                 {
+                    this.Update_Button.Text = "Update FSWX";
+                    this.Update_Button.Enabled = true;
                     MessageBox.Show("Channel 2 Ref Level is invlalid", "Error!", MessageBoxButtons.OK);
                     return;
                 }
@@ -715,20 +723,20 @@ namespace Hypervault_Control
                 CF1 = (float)FSWXSA.getCF(1);
                 CF2 = (float)FSWXSA.getCF(2);
 
-                // Converts to MHz. Only values above 1000 MHz update the box, shown in whole GHz
-                // truncated. For example, 8.5e9 becomes 8500, shown as "8". At 1000 MHz or below,
-                // the box keeps its previous text and unit.
+                // Converts to MHz. Only values above 1000 MHz update the box, shown in GHz. For
+                // example, 8.5e9 becomes 8500, shown as "8.5". At 1000 MHz or below, the box keeps
+                // its previous text and unit.
                 CF1 = CF1 / 1000000;
                 if (CF1 > 1000) /* 1 GHz or greater */
                 {
-                    this.Channel1_CF.Text = String.Format("{0}", (Int32)(CF1/1000));
+                    this.Channel1_CF.Text = String.Format("{0}", CF1/1000);
                     this.Channel1_CF_Multiplier.SelectedIndex = 0;
                 }
 
                 CF2 = CF2 / 1000000;
                 if (CF2 > 1000) /* 1 GHz or greater */
                 {
-                    this.Channel2_CF.Text = String.Format("{0}", (Int32)(CF2/1000));
+                    this.Channel2_CF.Text = String.Format("{0}", CF2/1000);
                     this.Channel2_CF_Multiplier.SelectedIndex = 0;
                 }
 
