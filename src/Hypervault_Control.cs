@@ -362,7 +362,7 @@ namespace Hypervault_Control
                                     MessageBox.Show("Channel 1 File Already Exists", "Error!", MessageBoxButtons.OK);
                                     // Returning here leaves the state Armed. If channel 1 had
                                     // already started and channel 2 fails, channel 1's capture
-                                    // stays started on the Hypervault.
+                                    // is stopped again below.
                                     return;
                                 }
                                 else
@@ -383,6 +383,11 @@ namespace Hypervault_Control
                         {
                             if (Message != 0)
                             {
+                                if (this.Channel1_Enable.Checked)
+                                {
+                                    /* Stop the capture channel 1 started */
+                                    this.Hypervault.SendSCPIcommand(STOP_CAP1, out Response, 5, 20);
+                                }
                                 if (Message == 17)
                                 {
                                     MessageBox.Show("Channel 2 File Already Exists", "Error!", MessageBoxButtons.OK);

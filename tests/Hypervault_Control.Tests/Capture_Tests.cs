@@ -63,8 +63,12 @@ namespace Hypervault_Control.Tests
                 File.WriteAllText(Path.Combine(window.Hypervault.Folder, "one.iqw"), "");
                 window.Type("Channel1_Filename", "one.iqw");
                 window.Press("StartStop_Button");
+                File.WriteAllText(Path.Combine(window.Hypervault.Folder, "two.iqw"), "");
+                window.Type("Channel1_Filename", "three.iqw");
+                window.Press("StartStop_Button");
 
-                Assert.Equal(new[] { "Channel 1 filename is invalid", "Channel 1 filename is invalid", "Channel 1 File Already Exists" }, window.Messages);
+                Assert.Equal(new[] { "Channel 1 filename is invalid", "Channel 1 filename is invalid", "Channel 1 File Already Exists", "Channel 2 File Already Exists" }, window.Messages);
+                Assert.Contains("{STREAMORDER:1,0}", File.ReadAllText(Path.Combine(window.Hypervault.Folder, "three.iqw")));
                 Assert.False(window.Hypervault.Capture_Enabled);
                 Assert.Equal("Start", window.Find("StartStop_Button").Text);
             }
