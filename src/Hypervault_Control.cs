@@ -728,9 +728,8 @@ namespace Hypervault_Control
                 CF1 = (float)FSWXSA.getCF(1);
                 CF2 = (float)FSWXSA.getCF(2);
 
-                // Converts to MHz. Only values above 1000 MHz update the box, shown in GHz. For
-                // example, 8.5e9 becomes 8500, shown as "8.5". At 1000 MHz or below, the box keeps
-                // its previous text and unit.
+                // Converts to MHz. Values above 1000 MHz are shown in GHz, others in MHz. For
+                // example, 8.5e9 becomes 8500, shown as "8.5" GHz, and 9e8 is shown as "900" MHz.
                 CF1 = CF1 / 1000000;
                 if (CF1 > 1000) /* 1 GHz or greater */
                 {
@@ -743,6 +742,11 @@ namespace Hypervault_Control
                 {
                     this.Channel2_CF.Text = String.Format("{0}", CF2/1000);
                     this.Channel2_CF_Multiplier.SelectedIndex = 0;
+                }
+                else
+                {
+                    this.Channel1_CF.Text = String.Format("{0}", CF1);
+                    this.Channel1_CF_Multiplier.SelectedIndex = 1;
                 }
 
                 this.RefLevel1 = FSWXSA.getRefLevel(1);
@@ -761,6 +765,11 @@ namespace Hypervault_Control
                 else
                 {
                     this.Channel1_BW.SelectedIndex = 0;
+                }
+                else
+                {
+                    this.Channel2_CF.Text = String.Format("{0}", CF2);
+                    this.Channel2_CF_Multiplier.SelectedIndex = 1;
                 }
 
                 if (this.CLOCK2 > 2000000000)

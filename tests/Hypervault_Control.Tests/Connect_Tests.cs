@@ -12,6 +12,8 @@ namespace Hypervault_Control.Tests
                 window.FSWX.RF_On[1] = 1;
                 window.FSWX.Center_Frequency[1] = 2400000000;
                 window.FSWX.Ref_Level[1] = -10;
+                window.FSWX.RF_On[2] = 1;
+                window.FSWX.Center_Frequency[2] = 900000000;
                 window.Connect();
 
                 Assert.Empty(window.Messages);
@@ -19,9 +21,10 @@ namespace Hypervault_Control.Tests
                 Assert.Equal(1, window.FSWX.Connections);
                 Assert.False(window.FSWX.Continuous);
                 Assert.Equal(new double[] { 0, 1, 1 }, window.FSWX.RF_On);
-                Assert.Equal(new double[] { 0, 2400000000, 8000000000 }, window.FSWX.Center_Frequency);
+                Assert.Equal(new double[] { 0, 2400000000, 900000000 }, window.FSWX.Center_Frequency);
                 Assert.Equal("2.4", window.Find("Channel1_CF").Text);
-                Assert.Equal("8", window.Find("Channel2_CF").Text);
+                Assert.Equal("900", window.Find("Channel2_CF").Text);
+                Assert.Equal("MHz", window.Find("Channel2_CF_Multiplier").Text);
                 Assert.Equal("-10", window.Find("Channel1_RefLevel").Text);
                 Assert.Equal("0", window.Find("Channel2_RefLevel").Text);
                 Assert.Equal("4GHz", window.Find("Channel1_BW").Text);
