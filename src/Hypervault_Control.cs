@@ -132,9 +132,7 @@ namespace Hypervault_Control
                     return false;
 
                 int octet;
-                // A part such as "-1" passes, because it is three characters or fewer and not
-                // above 255.
-                if (!int.TryParse(s, out octet) || octet > max)
+                if (!int.TryParse(s, out octet) || octet < 0 || octet > max)
                     return false;
             }
 
@@ -412,6 +410,8 @@ namespace Hypervault_Control
                         this.StartStop_Button.Text = "Stop";
                         this.state = SystemState.Collecting;
                         this.COLLECTING = true;
+                        this.Channel1_Enable.Enabled = false;
+                        this.Channel2_Enable.Enabled = false;
                     }
                     else
                     {
@@ -449,6 +449,8 @@ namespace Hypervault_Control
                 this.state = SystemState.Armed;
                 this.StartStop_Button.Text = "Start";
                 this.COLLECTING = false;
+                this.Channel1_Enable.Enabled = true;
+                this.Channel2_Enable.Enabled = true;
             }
         }
 
@@ -559,7 +561,7 @@ namespace Hypervault_Control
 
         /// <summary>
         /// Checks both addresses first, then connects the Hypervault, then the FSWX. If the FSWX
-        /// fails, the Hypervault stays connected and Start stays enabled.
+        /// fails, the Hypervault stays connected and Start is disabled.
         /// </summary>
         private void Connect_Button_Click(object sender, EventArgs e)
         {
@@ -602,9 +604,13 @@ namespace Hypervault_Control
             this.Refresh();
 
             /* Hypervault Connection */
+            if (this.Hypervault_Connected)
+            {
+                this.Hypervault.Disconnect();
+            }
             this.Hypervault = new Hypervault_System(HYPERVAULT_IP.Text, HYPERVAULT_PORT);
-            // A new connection object is made on every press, and the previous one is not
-            // disconnected here.
+            // A new connection object is made on every press, after the previous one is
+            // disconnected.
             if (Hypervault.Connect())
             {
                 this.Hypervault_Connected = true;
@@ -736,6 +742,11 @@ namespace Hypervault_Control
                     this.Channel1_CF.Text = String.Format("{0}", CF1/1000);
                     this.Channel1_CF_Multiplier.SelectedIndex = 0;
                 }
+                else
+                {
+                    this.Channel1_CF.Text = String.Format("{0}", CF1);
+                    this.Channel1_CF_Multiplier.SelectedIndex = 1;
+                }
 
                 CF2 = CF2 / 1000000;
                 if (CF2 > 1000) /* 1 GHz or greater */
@@ -745,8 +756,8 @@ namespace Hypervault_Control
                 }
                 else
                 {
-                    this.Channel1_CF.Text = String.Format("{0}", CF1);
-                    this.Channel1_CF_Multiplier.SelectedIndex = 1;
+                    this.Channel2_CF.Text = String.Format("{0}", CF2);
+                    this.Channel2_CF_Multiplier.SelectedIndex = 1;
                 }
 
                 this.RefLevel1 = FSWXSA.getRefLevel(1);
@@ -765,11 +776,6 @@ namespace Hypervault_Control
                 else
                 {
                     this.Channel1_BW.SelectedIndex = 0;
-                }
-                else
-                {
-                    this.Channel2_CF.Text = String.Format("{0}", CF2);
-                    this.Channel2_CF_Multiplier.SelectedIndex = 1;
                 }
 
                 if (this.CLOCK2 > 2000000000)
@@ -791,6 +797,7 @@ namespace Hypervault_Control
             {
                 /* disable the buttons */
                 this.Update_Button.Enabled = false;
+                this.StartStop_Button.Enabled = false;
                 this.Connect_Button.Text = "Connect";
                 MessageBox.Show("Failed to connect to FSWX!", "Error!", MessageBoxButtons.OK);
                 return;
